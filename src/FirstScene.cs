@@ -331,17 +331,6 @@ public class FirstScene : MonoBehaviour
 		FirstScene.Instance = this;
 		FirstScene.Instance.Header.sprite = FirstScene.Instance.FS_ShopHeader;
 
-		// Music is read before the defaults below are written, so on a first run GetInt returns 0
-		// and the stop branch runs even though Music is then set to 1.
-		if(PlayerPrefs.GetInt("Music") == 1)
-		{
-			SoundScripts.Instance.PlaySounds(SoundScripts.Instance.MainToPlay);
-		}
-		else
-		{
-			SoundScripts.Instance.StopSounds(SoundScripts.Instance.MainToPlay);
-		}
-
 		// Each default is written only when its key is absent, so a returning player keeps saved
 		// values and a first run gets the starting kit, e.g. 1500 money, 5 gold, 3 bombs and 3 of
 		// each booster.
@@ -456,6 +445,15 @@ public class FirstScene : MonoBehaviour
 		if(!PlayerPrefs.HasKey("LevelsNo"))
 		{
 			PlayerPrefs.SetInt("LevelsNo", 0);
+		}
+
+		if(PlayerPrefs.GetInt("Music") == 1)
+		{
+			SoundScripts.Instance.PlaySounds(SoundScripts.Instance.MainToPlay);
+		}
+		else
+		{
+			SoundScripts.Instance.StopSounds(SoundScripts.Instance.MainToPlay);
 		}
 
 		FirstScene.Instance = this;
