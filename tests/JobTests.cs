@@ -36,6 +36,13 @@ public class JobTests
 		Engine.Frame();
 	}
 
+	static BeforePlayScript StartAtBeforePlay()
+	{
+		Scenes.Start();
+		Load(4);
+		return Object.FindObjectOfType<BeforePlayScript>();
+	}
+
 	static void Call(object script, string method) => script.GetType().GetMethod(method).Invoke(script, null);
 
 	static bool Shown(string panel) => Fs.FS_StoreScreen.activeSelf && Fs.AllStorePenalList.Single(p => p.name == panel).activeSelf;
@@ -277,9 +284,7 @@ public class JobTests
 	[Fact]
 	public void Back_FromBoosters_ReturnsToLevelAcceptInTheSameScene()
 	{
-		Scenes.Start();
-		Load(4);
-		BeforePlayScript bp = Object.FindObjectOfType<BeforePlayScript>();
+		BeforePlayScript bp = StartAtBeforePlay();
 		bp.BFP_Accept();
 
 		Fs.FS_Back();
@@ -367,9 +372,7 @@ public class JobTests
 	[Fact]
 	public void Job12_LevelAccept_ShowsTheLevel_AcceptBackTapEquip()
 	{
-		Scenes.Start();
-		Load(4);
-		BeforePlayScript bp = Object.FindObjectOfType<BeforePlayScript>();
+		BeforePlayScript bp = StartAtBeforePlay();
 
 		Assert.Equal(("750", "3", "Gun2", "Level2", true), (bp.BF_RewardMoneyText.text, bp.BF_RewardGoldText.text, bp.BF_GunImg.sprite.name, bp.BF_LevelImg.sprite.name, bp.BF_GunEquip.activeSelf));
 		Assert.Contains("ad: banner shown at Bottom", Log());
@@ -403,9 +406,7 @@ public class JobTests
 	[Fact]
 	public void Job13_Boosters_AtMostTwo_SelectAgainReturns_EmptyOpensStore()
 	{
-		Scenes.Start();
-		Load(4);
-		BeforePlayScript bp = Object.FindObjectOfType<BeforePlayScript>();
+		BeforePlayScript bp = StartAtBeforePlay();
 
 		bp.BS_CashImgFunc();
 		bp.BS_DamageFunc();
@@ -431,9 +432,7 @@ public class JobTests
 	[InlineData("HBS_BUYHealthshop", "Health")]
 	public void Job14_PreLevelShop_BuysForTenGold_ShortReopensTheTopBar(string method, string item)
 	{
-		Scenes.Start();
-		Load(4);
-		BeforePlayScript bp = Object.FindObjectOfType<BeforePlayScript>();
+		BeforePlayScript bp = StartAtBeforePlay();
 		Fs.FS_TopBar.SetActive(false);
 
 		PriceCheck(bp, method, "TotalGold", 10, item, 1, "GoldScrollView");
@@ -443,9 +442,7 @@ public class JobTests
 	[Fact]
 	public void PreLevelShop_ShopButtons_OpenTheGoldStore()
 	{
-		Scenes.Start();
-		Load(4);
-		BeforePlayScript bp = Object.FindObjectOfType<BeforePlayScript>();
+		BeforePlayScript bp = StartAtBeforePlay();
 
 		bp.BS_Shop_BombBtn();
 		Assert.True(Shown("GoldScrollView"));
