@@ -36,6 +36,13 @@ public class JobTests
 		Engine.Frame();
 	}
 
+	static GunScript StartAtGunShop()
+	{
+		Scenes.Start();
+		Load(3);
+		return Object.FindObjectOfType<GunScript>();
+	}
+
 	static BeforePlayScript StartAtBeforePlay()
 	{
 		Scenes.Start();
@@ -297,10 +304,8 @@ public class JobTests
 	[Fact]
 	public void Job11_GunShop_OpensOnTheEquippedGun_BuysUpgradesEquips()
 	{
-		Scenes.Start();
 		GlobalData.iGunNo = 3;
-		Load(3);
-		GunScript gs = Object.FindObjectOfType<GunScript>();
+		GunScript gs = StartAtGunShop();
 
 		Assert.Equal(("Gun3", 0.6f, "3000", "400", "LEVEL 1"), (gs.GS_GunImg.sprite.name, gs.ScrollbarHorizontal.value, gs.GS_BuyGunsText.text, gs.GS_UpdateText.text, gs.GS_UpdateGunLvlTxt.text));
 		Assert.Equal(new[] { 120f, 130f, 140f, 150f, 160f }.Select(v => v / 500f), new[] { gs.GS_SliderDamage, gs.GS_SliderAccuracy, gs.GS_SliderRange, gs.GS_SliderRateOfFire, gs.GS_SliderOverRTime }.Select(s => s.value));
@@ -322,10 +327,8 @@ public class JobTests
 	[Fact]
 	public void GunShop_UpgradeChargesTheCurrentLevelsPrice_AndStopsAtFive()
 	{
-		Scenes.Start();
 		PlayerPrefs.SetInt("Gun01UPDATE", 2);
-		Load(3);
-		GunScript gs = Object.FindObjectOfType<GunScript>();
+		GunScript gs = StartAtGunShop();
 
 		PlayerPrefs.SetInt("TotalMoney", 300);
 		gs.GS_Gun_UpgradeFunc();
@@ -340,10 +343,8 @@ public class JobTests
 	[Fact]
 	public void GunShop_ShortOfMoney_OpensTheStoreAndChangesNothing()
 	{
-		Scenes.Start();
 		GlobalData.iGunNo = 2;
-		Load(3);
-		GunScript gs = Object.FindObjectOfType<GunScript>();
+		GunScript gs = StartAtGunShop();
 		PlayerPrefs.SetInt("TotalMoney", 999);
 
 		gs.GS_Buy_Gun();
@@ -363,10 +364,8 @@ public class JobTests
 	{
 		PlayerPrefs.SetInt("Gun01UPDATE", level);
 		PlayerPrefs.SetInt("Gun1", owned);
-		Scenes.Start();
-		Load(3);
 
-		Assert.Equal(shown, Object.FindObjectOfType<GunScript>().GS_UpdateBarM.activeSelf);
+		Assert.Equal(shown, StartAtGunShop().GS_UpdateBarM.activeSelf);
 	}
 
 	[Fact]
