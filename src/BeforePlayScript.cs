@@ -116,7 +116,7 @@ public class BeforePlayScript : MonoBehaviour {
 			SoundScripts.Instance.PlaySounds (SoundScripts.Instance.PowerSelect);
 		}
 		// Selecting takes one booster from the saved stock right away, so stock changes before the
-		// level starts.
+		// level starts; leaving without starting it returns the stock (FirstScene.FS_ReturnPowers).
 		if (!BS_ReloadFlag && SelectMaxPower<2 && PlayerPrefs.GetInt ("PowerReload") > 0) {
 			SelectMaxPower += 1;
 			FirstScene.Instance.FS_ReloadFlag = true;
@@ -234,9 +234,13 @@ public class BeforePlayScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Returns to the level-accept panel without touching booster selections.
+	/// Returns to the level-accept panel, with its header and ad screen name, without touching
+	/// booster selections.
 	/// </summary>
 	public void BFP_Booster_Back () {
+		FirstScene.Instance.FS_ScreenStrVal = "LevelAcceptScreen";
+		FirstScene.Instance.CheckBannerAdsOnScreen = "LevelAcceptScreen";
+		FirstScene.Instance.Header.sprite = FirstScene.Instance.FS_Info_Header;
 		BFP_BoosterCanvas.SetActive (false);
 		BFP_LevelAcceptCanvas.SetActive (true);
 	}
@@ -247,6 +251,7 @@ public class BeforePlayScript : MonoBehaviour {
 		}
 		// Sets the recommended gun as the current gun before loading scene index 3.
 		GlobalData.iGunNo = FirstScene.Instance.RecommendGunInLvl[GlobalData.iLevelNo];
+		FirstScene.Instance.FS_ReturnPowers ();
 		Application.LoadLevel( 3);
 	}
 	public void BFP_TapToCountinue () {
@@ -259,6 +264,7 @@ public class BeforePlayScript : MonoBehaviour {
 		FirstScene.Instance.FS_TopBar.SetActive (false);
 	}
 	public void BF_Back () {
+		FirstScene.Instance.FS_ReturnPowers ();
 		Application.LoadLevel(3);
 	}
 

@@ -297,6 +297,7 @@ public class FirstScene : MonoBehaviour
 			}
 			else if(FS_ScreenStrVal == "LevelAcceptScreen")
 			{
+				FS_ReturnPowers();
 				Application.LoadLevelAsync(3);
 			}
 			else if(FS_ScreenStrVal == "BoosterScreen")
@@ -320,6 +321,19 @@ public class FirstScene : MonoBehaviour
 				BannerAdsFunc("False");
 			}
 		}
+	}
+
+	/// <summary>
+	/// Puts the boosters selected on the pre-level screen back in stock when the player leaves it
+	/// without starting the level, since selecting took them out and the next visit starts unselected.
+	/// </summary>
+	public void FS_ReturnPowers()
+	{
+		if(FS_ReloadFlag) PlayerPrefs.SetInt("PowerReload", PlayerPrefs.GetInt("PowerReload") + 1);
+		if(FS_CashFlag) PlayerPrefs.SetInt("PowerDoubleCash", PlayerPrefs.GetInt("PowerDoubleCash") + 1);
+		if(FS_DamageFlag) PlayerPrefs.SetInt("PowerDamage", PlayerPrefs.GetInt("PowerDamage") + 1);
+		if(FS_FireRateFlag) PlayerPrefs.SetInt("PowerFireRate", PlayerPrefs.GetInt("PowerFireRate") + 1);
+		FS_ReloadFlag = FS_CashFlag = FS_DamageFlag = FS_FireRateFlag = false;
 	}
 
 	void Start()

@@ -5,7 +5,7 @@ using DecalSystem;
 public class MainMenu : MonoBehaviour
 {
     private void Start() {
-        Cursor.visible = false;
+        Cursor.visible = true;
     }
 
     private void Update() {
@@ -29,6 +29,8 @@ public class MainMenu : MonoBehaviour
         GameObject tempAS = new GameObject("tempAS");
         AudioSource source = tempAS.AddComponent<AudioSource>();
         source.PlayOneShot(clip, DecalManager.Instance.SoundVolume * vol);
+        // Kept through the scene load that follows the click, so the sound is not cut off.
+        DontDestroyOnLoad(tempAS);
         Destroy(tempAS, 2f);
     }
 }

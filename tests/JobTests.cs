@@ -293,12 +293,15 @@ public class JobTests
 	{
 		BeforePlayScript bp = StartAtBeforePlay();
 		bp.BFP_Accept();
+		bp.BS_ReloadFunc();
 
 		Fs.FS_Back();
 
 		Assert.Equal(("LevelAcceptScreen", false, true), (Fs.FS_ScreenStrVal, bp.BFP_BoosterCanvas.activeSelf, bp.BFP_LevelAcceptCanvas.activeSelf));
 		Assert.Same(Fs.FS_Info_Header, Fs.Header.sprite);
-		Assert.Equal("BeforePlay", SceneManager.GetActiveScene().name);
+		Assert.Equal(("BeforePlay", 2), (SceneManager.GetActiveScene().name, PlayerPrefs.GetInt("PowerReload")));
+		Fs.FS_Back();
+		Assert.Equal(("GunShop", 3), (SceneManager.GetActiveScene().name, PlayerPrefs.GetInt("PowerReload")));
 	}
 
 	[Fact]
@@ -379,6 +382,7 @@ public class JobTests
 		bp.BFP_Accept();
 		Assert.Equal((true, false, "BoosterScreen"), (bp.BFP_BoosterCanvas.activeSelf, bp.BFP_LevelAcceptCanvas.activeSelf, Fs.FS_ScreenStrVal));
 		Assert.Same(Fs.FS_Beforeplay_Header, Fs.Header.sprite);
+		bp.BS_DamageFunc();
 		bp.BFP_Booster_Back();
 		Assert.Equal((false, true), (bp.BFP_BoosterCanvas.activeSelf, bp.BFP_LevelAcceptCanvas.activeSelf));
 
@@ -386,10 +390,11 @@ public class JobTests
 		Assert.Equal((true, false), (bp.Loading.activeSelf, Fs.FS_TopBar.activeSelf));
 
 		bp.EquipGunFunc();
-		Assert.Equal((2, "GunShop"), (GlobalData.iGunNo, SceneManager.GetActiveScene().name));
+		Assert.Equal((2, "GunShop", 3), (GlobalData.iGunNo, SceneManager.GetActiveScene().name, PlayerPrefs.GetInt("PowerDamage")));
 		Load(4);
+		Object.FindObjectOfType<BeforePlayScript>().BS_CashImgFunc();
 		Object.FindObjectOfType<BeforePlayScript>().BF_Back();
-		Assert.Equal("GunShop", SceneManager.GetActiveScene().name);
+		Assert.Equal(("GunShop", 3), (SceneManager.GetActiveScene().name, PlayerPrefs.GetInt("PowerDoubleCash")));
 	}
 
 	[Fact]
@@ -451,13 +456,14 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_MainMenu_HidesCursor_TurnsEmblem_PlayLoadsGame()
+	public void Job15_MainMenu_ShowsCursor_TurnsEmblem_PlayLoadsGame()
 	{
 		Scenes.Start();
+		Cursor.visible = false;
 		MainMenu menu = Object.FindObjectOfType<MainMenu>();
 		for(int i = 0; i < 50; i++) Engine.Frame();
 
-		Assert.False(Cursor.visible);
+		Assert.True(Cursor.visible);
 		Assert.Equal(17f, menu.transform.eulerAngles.z, 2);
 
 		Engine.click = (Screen.width / 2f, Screen.height - 127 * 2.3f + 1);
