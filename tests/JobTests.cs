@@ -392,8 +392,9 @@ public class JobTests
 		bp.EquipGunFunc();
 		Assert.Equal((2, "GunShop", 3), (GlobalData.iGunNo, SceneManager.GetActiveScene().name, PlayerPrefs.GetInt("PowerDamage")));
 		Load(4);
-		Object.FindObjectOfType<BeforePlayScript>().BS_CashImgFunc();
-		Object.FindObjectOfType<BeforePlayScript>().BF_Back();
+		bp = Object.FindObjectOfType<BeforePlayScript>();
+		bp.BS_CashImgFunc();
+		bp.BF_Back();
 		Assert.Equal(("GunShop", 3), (SceneManager.GetActiveScene().name, PlayerPrefs.GetInt("PowerDoubleCash")));
 	}
 
