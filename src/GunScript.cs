@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Weapon shop screen for six guns numbered 0 to 5. Ownership, upgrade levels and money are kept in
 /// PlayerPrefs, while prices and stat tables come from lists on FirstScene.Instance. GunCount and
-/// TempGS_UpdateGunLvlInt both hold the gun currently shown.
+/// TempGS_UpdateGunNo both hold the gun currently shown.
 /// </summary>
 public class GunScript : MonoBehaviour {
     public List<Sprite> GS_GunSprite = new List<Sprite>();
@@ -13,7 +13,7 @@ public class GunScript : MonoBehaviour {
     public Image GS_GunImg;
     public Text GS_T_Money, GS_UpdateText, GS_UpdateGunLvlTxt, GS_PowerTxt;
     public Text GS_T_Gold, GS_BuyGunsText, GS_SliderDamageText, GS_SliderAccuracyText, GS_SliderRangeText, GS_SliderRateOfFireText, GS_SliderOverRTimeText;
-    int TempGS_UpdateGunLvlInt;
+    int TempGS_UpdateGunNo;
     public Slider GS_SliderDamage, GS_SliderAccuracy, GS_SliderRange, GS_SliderRateOfFire, GS_SliderOverRTime;
     public int GunCount;
     public Scrollbar ScrollbarHorizontal;
@@ -232,84 +232,84 @@ public class GunScript : MonoBehaviour {
     #endregion
     #region //Slider Updating Func
     /// <summary>
-    /// Branches on TempGS_UpdateGunLvlInt, which GS_GunSelectionFunc sets to the selected gun
+    /// Branches on TempGS_UpdateGunNo, which GS_GunSelectionFunc sets to the selected gun
     /// number, so the branch picks that gun's stat lists. The argument is the gun's saved upgrade
     /// level and is the index into each list, so every list needs an entry for each level the
     /// upgrade keys can reach.
     /// </summary>
-    void GS_UpdateSliderFunc(int GS_GunNO)
+    void GS_UpdateSliderFunc(int GS_GunLvl)
     {
-        if (TempGS_UpdateGunLvlInt == 0)
+        if (TempGS_UpdateGunNo == 0)
         {
             // Stats use a 0 to 500 scale and the sliders take a fraction of that, so a stat of 250
             // fills half the bar and 500 fills it.
-            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun01DamageValList[GS_GunNO] / 500f;
-            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun01AccuracyValList[GS_GunNO] / 500f;
-            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun01RangeValList[GS_GunNO] / 500f;
-            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun01RateOfFireValList[GS_GunNO] / 500f;
-            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun01OverRTimeValList[GS_GunNO] / 500f;
+            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun01DamageValList[GS_GunLvl] / 500f;
+            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun01AccuracyValList[GS_GunLvl] / 500f;
+            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun01RangeValList[GS_GunLvl] / 500f;
+            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun01RateOfFireValList[GS_GunLvl] / 500f;
+            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun01OverRTimeValList[GS_GunLvl] / 500f;
             // Power is the mean of the five stats, truncated to an int. For example,
             // 100+200+300+400+500 = 1500, and 1500 / 5 = 300, shown as "300/500".
-            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun01DamageValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun01AccuracyValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun01RangeValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun01RateOfFireValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun01OverRTimeValList[GS_GunNO]) / 5);
+            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun01DamageValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun01AccuracyValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun01RangeValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun01RateOfFireValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun01OverRTimeValList[GS_GunLvl]) / 5);
             GS_PowerTxt.text = TempTotalPower.ToString() + "/500";
             // Each label shows the stat divided by 5, so the 0 to 500 scale reads as 0 to 100. A
             // stat of 250 shows 50, and 499 shows 99 after truncation.
-            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun01DamageValList[GS_GunNO] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun01AccuracyValList[GS_GunNO] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun01RangeValList[GS_GunNO] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun01RateOfFireValList[GS_GunNO] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun01OverRTimeValList[GS_GunNO] / 5));
+            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun01DamageValList[GS_GunLvl] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun01AccuracyValList[GS_GunLvl] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun01RangeValList[GS_GunLvl] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun01RateOfFireValList[GS_GunLvl] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun01OverRTimeValList[GS_GunLvl] / 5));
         }
-        else if (TempGS_UpdateGunLvlInt == 1)
+        else if (TempGS_UpdateGunNo == 1)
         {
-            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun02DamageValList[GS_GunNO] / 500f;
-            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun02AccuracyValList[GS_GunNO] / 500f;
-            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun02RangeValList[GS_GunNO] / 500f;
-            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun02RateOfFireValList[GS_GunNO] / 500f;
-            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun02OverRTimeValList[GS_GunNO] / 500f;
-            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun02DamageValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun02AccuracyValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun02RangeValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun02RateOfFireValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun02OverRTimeValList[GS_GunNO]) / 5);
+            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun02DamageValList[GS_GunLvl] / 500f;
+            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun02AccuracyValList[GS_GunLvl] / 500f;
+            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun02RangeValList[GS_GunLvl] / 500f;
+            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun02RateOfFireValList[GS_GunLvl] / 500f;
+            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun02OverRTimeValList[GS_GunLvl] / 500f;
+            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun02DamageValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun02AccuracyValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun02RangeValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun02RateOfFireValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun02OverRTimeValList[GS_GunLvl]) / 5);
             GS_PowerTxt.text = TempTotalPower.ToString() + "/500";
-            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun02DamageValList[GS_GunNO] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun02AccuracyValList[GS_GunNO] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun02RangeValList[GS_GunNO] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun02RateOfFireValList[GS_GunNO] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun02OverRTimeValList[GS_GunNO] / 5));
+            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun02DamageValList[GS_GunLvl] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun02AccuracyValList[GS_GunLvl] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun02RangeValList[GS_GunLvl] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun02RateOfFireValList[GS_GunLvl] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun02OverRTimeValList[GS_GunLvl] / 5));
         }
-        else if (TempGS_UpdateGunLvlInt == 2)
+        else if (TempGS_UpdateGunNo == 2)
         {
-            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun03DamageValList[GS_GunNO] / 500f;
-            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun03AccuracyValList[GS_GunNO] / 500f;
-            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun03RangeValList[GS_GunNO] / 500f;
-            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun03RateOfFireValList[GS_GunNO] / 500f;
-            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun03OverRTimeValList[GS_GunNO] / 500f;
-            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun03DamageValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun03AccuracyValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun03RangeValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun03RateOfFireValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun03OverRTimeValList[GS_GunNO]) / 5);
+            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun03DamageValList[GS_GunLvl] / 500f;
+            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun03AccuracyValList[GS_GunLvl] / 500f;
+            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun03RangeValList[GS_GunLvl] / 500f;
+            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun03RateOfFireValList[GS_GunLvl] / 500f;
+            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun03OverRTimeValList[GS_GunLvl] / 500f;
+            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun03DamageValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun03AccuracyValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun03RangeValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun03RateOfFireValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun03OverRTimeValList[GS_GunLvl]) / 5);
             GS_PowerTxt.text = TempTotalPower.ToString() + "/500";
-            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun03DamageValList[GS_GunNO] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun03AccuracyValList[GS_GunNO] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun03RangeValList[GS_GunNO] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun03RateOfFireValList[GS_GunNO] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun03OverRTimeValList[GS_GunNO] / 5));
+            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun03DamageValList[GS_GunLvl] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun03AccuracyValList[GS_GunLvl] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun03RangeValList[GS_GunLvl] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun03RateOfFireValList[GS_GunLvl] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun03OverRTimeValList[GS_GunLvl] / 5));
         }
-        else if (TempGS_UpdateGunLvlInt == 3)
+        else if (TempGS_UpdateGunNo == 3)
         {
-            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun04DamageValList[GS_GunNO] / 500f;
-            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun04AccuracyValList[GS_GunNO] / 500f;
-            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun04RangeValList[GS_GunNO] / 500f;
-            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun04RateOfFireValList[GS_GunNO] / 500f;
-            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun04OverRTimeValList[GS_GunNO] / 500f;
-            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun04DamageValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun04AccuracyValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun04RangeValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun04RateOfFireValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun04OverRTimeValList[GS_GunNO]) / 5);
+            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun04DamageValList[GS_GunLvl] / 500f;
+            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun04AccuracyValList[GS_GunLvl] / 500f;
+            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun04RangeValList[GS_GunLvl] / 500f;
+            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun04RateOfFireValList[GS_GunLvl] / 500f;
+            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun04OverRTimeValList[GS_GunLvl] / 500f;
+            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun04DamageValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun04AccuracyValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun04RangeValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun04RateOfFireValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun04OverRTimeValList[GS_GunLvl]) / 5);
             GS_PowerTxt.text = TempTotalPower.ToString() + "/500";
-            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun04DamageValList[GS_GunNO] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun04AccuracyValList[GS_GunNO] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun04RangeValList[GS_GunNO] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun04RateOfFireValList[GS_GunNO] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun04OverRTimeValList[GS_GunNO] / 5));
+            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun04DamageValList[GS_GunLvl] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun04AccuracyValList[GS_GunLvl] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun04RangeValList[GS_GunLvl] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun04RateOfFireValList[GS_GunLvl] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun04OverRTimeValList[GS_GunLvl] / 5));
         }
-        else if (TempGS_UpdateGunLvlInt == 4)
+        else if (TempGS_UpdateGunNo == 4)
         {
-            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun05DamageValList[GS_GunNO] / 500f;
-            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun05AccuracyValList[GS_GunNO] / 500f;
-            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun05RangeValList[GS_GunNO] / 500f;
-            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun05RateOfFireValList[GS_GunNO] / 500f;
-            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun05OverRTimeValList[GS_GunNO] / 500f;
-            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun05DamageValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun05AccuracyValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun05RangeValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun05RateOfFireValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun05OverRTimeValList[GS_GunNO]) / 5);
+            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun05DamageValList[GS_GunLvl] / 500f;
+            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun05AccuracyValList[GS_GunLvl] / 500f;
+            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun05RangeValList[GS_GunLvl] / 500f;
+            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun05RateOfFireValList[GS_GunLvl] / 500f;
+            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun05OverRTimeValList[GS_GunLvl] / 500f;
+            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun05DamageValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun05AccuracyValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun05RangeValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun05RateOfFireValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun05OverRTimeValList[GS_GunLvl]) / 5);
             GS_PowerTxt.text = TempTotalPower.ToString() + "/500";
-            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun05DamageValList[GS_GunNO] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun05AccuracyValList[GS_GunNO] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun05RangeValList[GS_GunNO] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun05RateOfFireValList[GS_GunNO] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun05OverRTimeValList[GS_GunNO] / 5));
+            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun05DamageValList[GS_GunLvl] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun05AccuracyValList[GS_GunLvl] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun05RangeValList[GS_GunLvl] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun05RateOfFireValList[GS_GunLvl] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun05OverRTimeValList[GS_GunLvl] / 5));
         }
-        else if (TempGS_UpdateGunLvlInt == 5)
+        else if (TempGS_UpdateGunNo == 5)
         {
-            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun06DamageValList[GS_GunNO] / 500f;
-            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun06AccuracyValList[GS_GunNO] / 500f;
-            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun06RangeValList[GS_GunNO] / 500f;
-            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun06RateOfFireValList[GS_GunNO] / 500f;
-            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun06OverRTimeValList[GS_GunNO] / 500f;
-            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun06DamageValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun06AccuracyValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun06RangeValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun06RateOfFireValList[GS_GunNO] + FirstScene.Instance.GS_SliderGun06OverRTimeValList[GS_GunNO]) / 5);
+            GS_SliderDamage.value = FirstScene.Instance.GS_SliderGun06DamageValList[GS_GunLvl] / 500f;
+            GS_SliderAccuracy.value = FirstScene.Instance.GS_SliderGun06AccuracyValList[GS_GunLvl] / 500f;
+            GS_SliderRange.value = FirstScene.Instance.GS_SliderGun06RangeValList[GS_GunLvl] / 500f;
+            GS_SliderRateOfFire.value = FirstScene.Instance.GS_SliderGun06RateOfFireValList[GS_GunLvl] / 500f;
+            GS_SliderOverRTime.value = FirstScene.Instance.GS_SliderGun06OverRTimeValList[GS_GunLvl] / 500f;
+            int TempTotalPower = (int)((FirstScene.Instance.GS_SliderGun06DamageValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun06AccuracyValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun06RangeValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun06RateOfFireValList[GS_GunLvl] + FirstScene.Instance.GS_SliderGun06OverRTimeValList[GS_GunLvl]) / 5);
             GS_PowerTxt.text = TempTotalPower.ToString() + "/500";
-            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun06DamageValList[GS_GunNO] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun06AccuracyValList[GS_GunNO] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun06RangeValList[GS_GunNO] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun06RateOfFireValList[GS_GunNO] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun06OverRTimeValList[GS_GunNO] / 5));
+            GS_SliderUpdateTextValFunc(GS_SliderDamageText, (int)(FirstScene.Instance.GS_SliderGun06DamageValList[GS_GunLvl] / 5), GS_SliderAccuracyText, (int)(FirstScene.Instance.GS_SliderGun06AccuracyValList[GS_GunLvl] / 5), GS_SliderRangeText, (int)(FirstScene.Instance.GS_SliderGun06RangeValList[GS_GunLvl] / 5), GS_SliderRateOfFireText, (int)(FirstScene.Instance.GS_SliderGun06RateOfFireValList[GS_GunLvl] / 5), GS_SliderOverRTimeText, (int)(FirstScene.Instance.GS_SliderGun06OverRTimeValList[GS_GunLvl] / 5));
         }
     }
     #endregion
@@ -378,9 +378,9 @@ public class GunScript : MonoBehaviour {
     {
         GunCount = GS_GunNO;
         // Both fields are set before GS_UpdateTextFunc runs, because the stat refresh inside it
-        // reads TempGS_UpdateGunLvlInt to choose the gun's lists. Setting it afterwards would show
+        // reads TempGS_UpdateGunNo to choose the gun's lists. Setting it afterwards would show
         // the previous gun's stats.
-        TempGS_UpdateGunLvlInt = GS_GunNO;
+        TempGS_UpdateGunNo = GS_GunNO;
         GS_GunImg.sprite = GS_GunSprite[GS_GunNO];
         GS_UpdateTextFunc(GS_GunNO);
         
@@ -476,9 +476,9 @@ public class GunScript : MonoBehaviour {
     public void GS_Gun_UpgradeFunc()
     {
         if (PlayerPrefs.GetInt("Sound") == 1) { SoundScripts.Instance.PlaySounds(SoundScripts.Instance.GunUpgrade); }
-        print("TempGS_UpdateGunLvlInt = " + TempGS_UpdateGunLvlInt);
+        print("TempGS_UpdateGunNo = " + TempGS_UpdateGunNo);
         print("GunCount = " + GunCount);
-        if (TempGS_UpdateGunLvlInt == 0)
+        if (TempGS_UpdateGunNo == 0)
         {
             // The level may rise while it is below 5, so a gun can reach a saved level of 5. The
             // refresh that follows then reads the cost and stat lists at index 5.
@@ -495,7 +495,7 @@ public class GunScript : MonoBehaviour {
                     // cost and its stats.
                     PlayerPrefs.SetInt("TotalMoney", PlayerPrefs.GetInt("TotalMoney") - FirstScene.Instance.GS_Gun01UPDATEValList[PlayerPrefs.GetInt("Gun01UPDATE")]);
                     PlayerPrefs.SetInt("Gun01UPDATE", PlayerPrefs.GetInt("Gun01UPDATE") + 1);
-                    GS_UpdateTextFunc(TempGS_UpdateGunLvlInt);
+                    GS_UpdateTextFunc(TempGS_UpdateGunNo);
                 }
                 else
                 {
@@ -504,7 +504,7 @@ public class GunScript : MonoBehaviour {
                 }
             }
         }
-        else if (TempGS_UpdateGunLvlInt == 1)
+        else if (TempGS_UpdateGunNo == 1)
         {
             if (PlayerPrefs.GetInt("Gun02UPDATE") < 5)
             {
@@ -512,7 +512,7 @@ public class GunScript : MonoBehaviour {
                 {
                     PlayerPrefs.SetInt("TotalMoney", PlayerPrefs.GetInt("TotalMoney") - FirstScene.Instance.GS_Gun02UPDATEValList[PlayerPrefs.GetInt("Gun02UPDATE")]);
                     PlayerPrefs.SetInt("Gun02UPDATE", PlayerPrefs.GetInt("Gun02UPDATE") + 1);
-                    GS_UpdateTextFunc(TempGS_UpdateGunLvlInt);
+                    GS_UpdateTextFunc(TempGS_UpdateGunNo);
                 }
                 else
                 {
@@ -521,7 +521,7 @@ public class GunScript : MonoBehaviour {
                 }
             }
         }
-        else if (TempGS_UpdateGunLvlInt == 2)
+        else if (TempGS_UpdateGunNo == 2)
         {
             if (PlayerPrefs.GetInt("Gun03UPDATE") < 5)
             {
@@ -529,7 +529,7 @@ public class GunScript : MonoBehaviour {
                 {
                     PlayerPrefs.SetInt("TotalMoney", PlayerPrefs.GetInt("TotalMoney") - FirstScene.Instance.GS_Gun03UPDATEValList[PlayerPrefs.GetInt("Gun03UPDATE")]);
                     PlayerPrefs.SetInt("Gun03UPDATE", PlayerPrefs.GetInt("Gun03UPDATE") + 1);
-                    GS_UpdateTextFunc(TempGS_UpdateGunLvlInt);
+                    GS_UpdateTextFunc(TempGS_UpdateGunNo);
                 }
                 else
                 {
@@ -538,7 +538,7 @@ public class GunScript : MonoBehaviour {
                 }
             }
         }
-        else if (TempGS_UpdateGunLvlInt == 3)
+        else if (TempGS_UpdateGunNo == 3)
         {
             if (PlayerPrefs.GetInt("Gun04UPDATE") < 5)
             {
@@ -546,7 +546,7 @@ public class GunScript : MonoBehaviour {
                 {
                     PlayerPrefs.SetInt("TotalMoney", PlayerPrefs.GetInt("TotalMoney") - FirstScene.Instance.GS_Gun04UPDATEValList[PlayerPrefs.GetInt("Gun04UPDATE")]);
                     PlayerPrefs.SetInt("Gun04UPDATE", PlayerPrefs.GetInt("Gun04UPDATE") + 1);
-                    GS_UpdateTextFunc(TempGS_UpdateGunLvlInt);
+                    GS_UpdateTextFunc(TempGS_UpdateGunNo);
                 }
                 else
                 {
@@ -555,7 +555,7 @@ public class GunScript : MonoBehaviour {
                 }   
             }
         }
-        else if (TempGS_UpdateGunLvlInt == 4)
+        else if (TempGS_UpdateGunNo == 4)
         {
             if (PlayerPrefs.GetInt("Gun05UPDATE") < 5)
             {
@@ -563,7 +563,7 @@ public class GunScript : MonoBehaviour {
                 {
                     PlayerPrefs.SetInt("TotalMoney", PlayerPrefs.GetInt("TotalMoney") - FirstScene.Instance.GS_Gun05UPDATEValList[PlayerPrefs.GetInt("Gun05UPDATE")]);
                     PlayerPrefs.SetInt("Gun05UPDATE", PlayerPrefs.GetInt("Gun05UPDATE") + 1);
-                    GS_UpdateTextFunc(TempGS_UpdateGunLvlInt);
+                    GS_UpdateTextFunc(TempGS_UpdateGunNo);
                 }
                 else
                 {
@@ -572,7 +572,7 @@ public class GunScript : MonoBehaviour {
                 }
             }
         }
-        else if (TempGS_UpdateGunLvlInt == 5)
+        else if (TempGS_UpdateGunNo == 5)
         {
             if (PlayerPrefs.GetInt("Gun06UPDATE") < 5)
             {
@@ -580,7 +580,7 @@ public class GunScript : MonoBehaviour {
                 {
                     PlayerPrefs.SetInt("TotalMoney", PlayerPrefs.GetInt("TotalMoney") - FirstScene.Instance.GS_Gun06UPDATEValList[PlayerPrefs.GetInt("Gun06UPDATE")]);
                     PlayerPrefs.SetInt("Gun06UPDATE", PlayerPrefs.GetInt("Gun06UPDATE") + 1);
-                    GS_UpdateTextFunc(TempGS_UpdateGunLvlInt);
+                    GS_UpdateTextFunc(TempGS_UpdateGunNo);
                 }
                 else
                 {
