@@ -18,7 +18,7 @@ public class MainMenu : MonoBehaviour
 
         // Square 127-pixel button, centred horizontally; its top sits 2.3 sizes (about 292 pixels)
         // above the screen bottom.
-        if(GUI.Button(new Rect((Screen.width / 2f) - (buttonScale / 2f), (float)Screen.height - (buttonScale * 2.3f),
+        if(GUI.Button(new Rect((Screen.width / 2f) - (buttonScale / 2f), Screen.height - (buttonScale * 2.3f),
             buttonScale, buttonScale), "Play", new GUIStyle("Button"))) {
                 PlayButtonFx(DecalManager.Instance.Sounds[112], 1f);
                 SceneManager.LoadScene("Game");
